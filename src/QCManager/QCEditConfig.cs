@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.Net;
+using System.Configuration;
 
 namespace QCManager
 {
@@ -27,10 +28,14 @@ namespace QCManager
         private void UpdateButton_Click(object sender, EventArgs e)
         {
             // Defaults are set before the fetch. CheckUrlParameters overwrites them only for
-            // parameters the chosen link actually contains.
-            WidthTextBox.Text = "100";
-            HeightTextBox.Text = "100";
-            TopMostCheckBox.Checked = true;
+            // parameters the chosen link actually contains. With the override checked, the values
+            // typed are kept.
+            if (!UseMySettingsCheckBox.Checked)
+            {
+                WidthTextBox.Text = "100";
+                HeightTextBox.Text = "100";
+                TopMostCheckBox.Checked = true;
+            }
             GetUrlsFromServer();
         }
         /// <summary>
@@ -68,7 +73,7 @@ namespace QCManager
                 {
                     // The Pin parameter carries the hash of the admin pin, not the pin itself, so
                     // the server must compare it against the same hash.
-                    string strUrl = "https://www.lorrolor.example/app/QCGetLinks.aspx?appcode=" + strAppCode + "&appid=" + strAppId + "&Pin="+HashCode(strAdminPinCode).ToString();
+                    string strUrl = ConfigurationManager.AppSettings["LinksServerUrl"] + "?appcode=" + strAppCode + "&appid=" + strAppId + "&Pin="+HashCode(strAdminPinCode).ToString();
                     WebClient client = new WebClient();
                     try
                     {
@@ -230,6 +235,7 @@ namespace QCManager
                 else { strLinkUrl = ChosenUrlComboBox.Text; }
             }
             catch { }
+            strTopMost = TopMostCheckBox.Checked ? "true" : "false";
 
             StreamWriter sw = null;
             try
