@@ -18,7 +18,7 @@ namespace LinksServer
             Thread.Sleep(Timeout.Infinite);
         }
 
-        public static HttpListener Start(int port, string dataFile)
+        public static void Start(int port, string dataFile)
         {
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -33,7 +33,6 @@ namespace LinksServer
             });
             thread.IsBackground = true;
             thread.Start();
-            return listener;
         }
 
         // Answers with the items of the appcode asked for. A wrong Pin, like an unknown appcode,
