@@ -11,7 +11,7 @@ namespace QCManager
 {
     public partial class QCEditConfig : Form
     {
-        const string strAdminPinCode = "YOUR_ADMIN_PIN";
+        readonly string strAdminPinCode = ConfigurationManager.AppSettings["AdminPinCode"];
         string strWidth = "";
         string strHeight = "";
         string strTopMost = "";
@@ -77,11 +77,11 @@ namespace QCManager
                     WebClient client = new WebClient();
                     try
                     {
-                        Stream stream = client.OpenRead(strUrl);
-                        StreamReader reader = new StreamReader(stream, Encoding.UTF8, false);
-                        string strXml = reader.ReadToEnd();
-                        reader.Close();
-                        stream.Close();
+                        string strXml;
+                        using (client)
+                        using (Stream stream = client.OpenRead(strUrl))
+                        using (StreamReader reader = new StreamReader(stream, Encoding.UTF8, false))
+                            strXml = reader.ReadToEnd();
                         // Bare ampersands inside Link attributes would make LoadXml fail, so they
                         // are escaped before parsing. CheckUrlParameters turns "&amp;" back into
                         // "&" when it splits the query.
@@ -93,12 +93,11 @@ namespace QCManager
                             XmlNodeList xNodes = doc.DocumentElement.SelectNodes("/CompanyLinks/Item");
                             foreach (XmlNode xNode in xNodes)
                             {
-                                string strType = xNode.Attributes["Type"].Value;
-                                string strUrlPart = xNode.Attributes["Link"].Value;
-                                // After the loop, strLinkUrl and strKey hold the last item's
-                                // values. Its URL parameters are the ones applied below.
+                                // A missing attribute reads as empty.
+                                string strType = xNode.Attributes["Type"]?.Value;
+                                string strUrlPart = xNode.Attributes["Link"]?.Value ?? "";
                                 strLinkUrl = strUrlPart.Trim();
-                                strKey = xNode.Attributes["Key"].Value;
+                                strKey = xNode.Attributes["Key"]?.Value;
                                 // Items with an empty link add nothing to either list. This keeps
                                 // ChosenKeyComboBox and ChosenUrlComboBox index-aligned, so index
                                 // i in one matches index i in the other.
@@ -124,10 +123,14 @@ namespace QCManager
                         }
                         catch { }
                     }
-                    catch { }
+                    catch (SystemException se)
+                    {
+                        MessageBox.Show("Cannot get the links for qc-code " + strAppCode + ". " + se.Message, "Get Url Error");
+                        return;
+                    }
 
                     // With the override checked, the width, height and top-most values already in
-                    // the dialog are kept. Otherwise the server link's query parameters replace
+                    // the dialog are kept. Otherwise the first link's query parameters replace
                     // them.
                     if (UseMySettingsCheckBox.Checked)
                     {
@@ -136,7 +139,7 @@ namespace QCManager
                     else
                     {
                         strUseMySettings = "false";
-                        CheckUrlParameters(strLinkUrl);
+                        CheckUrlParameters(ChosenUrlComboBox.Items.Count > 0 ? ChosenUrlComboBox.Items[0].ToString() : "");
                     }
 
                     // Setting SelectedIndex raises SelectedIndexChanged. That handler moves the
@@ -245,11 +248,11 @@ namespace QCManager
                 sw = File.CreateText(strConfigFullPath);
                 sw.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                 sw.WriteLine("<Config>");
-                sw.WriteLine("<AppCode>" + strAppCode + "</AppCode>");
+                sw.WriteLine("<AppCode>" + System.Security.SecurityElement.Escape(strAppCode) + "</AppCode>");
                 sw.WriteLine("<AppId>" + strAppId + "</AppId>");
-                sw.WriteLine("<Key>" + strKey + "</Key>");
-                // Only the URL is escaped. The other values go into the XML exactly as they are
-                // held in the fields.
+                sw.WriteLine("<Key>" + System.Security.SecurityElement.Escape(strKey) + "</Key>");
+                // AppCode, Key and Url are escaped. The other values go into the XML exactly as
+                // they are held in the fields.
                 sw.WriteLine("<Url>" + strLinkUrl.Replace("&", "&amp;") + "</Url>");
                 // These attribute names must match the ones QCEditConfig_Load reads back.
                 sw.WriteLine("<Window Width=\"" + strWidth + "\" Height=\"" + strHeight + "\" TopMost=\"" + strTopMost + "\" UseMySettings= \"" + strUseMySettings + "\" />");

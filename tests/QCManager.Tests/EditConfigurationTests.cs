@@ -17,10 +17,16 @@ namespace QCManager.Tests
         readonly string appDataFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly QCManager main;
 
+        // The stand-in gets the links of links.xml under the pin of the tests' settings, so Get Url
+        // finds them only when it sends the pin that the settings hold.
         static EditConfigurationTests()
         {
-            LinksServer.Program.Start(new Uri(ConfigurationManager.AppSettings["LinksServerUrl"]).Port,
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "links.xml"));
+            XmlDocument links = new XmlDocument();
+            links.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "links.xml"));
+            links.DocumentElement.SetAttribute("AdminPin", ConfigurationManager.AppSettings["AdminPinCode"]);
+            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            links.Save(dataFile);
+            LinksServer.Program.Start(new Uri(ConfigurationManager.AppSettings["LinksServerUrl"]).Port, dataFile);
         }
 
         public EditConfigurationTests()
@@ -92,7 +98,7 @@ namespace QCManager.Tests
         {
             EditConfiguration(d =>
             {
-                Find<ComboBox>(d, "ChosenKeyComboBox").Text = "Docs";
+                Find<ComboBox>(d, "ChosenKeyComboBox").Text = "Docs & Notes";
                 Find<ComboBox>(d, "ChosenUrlComboBox").Text = "https://www.example.com/docs?a=1&b=2";
                 Find<TextBox>(d, "WidthTextBox").Text = "640";
                 Find<TextBox>(d, "HeightTextBox").Text = "480";
@@ -101,7 +107,7 @@ namespace QCManager.Tests
                 Click(d, "SaveButton");
             });
 
-            Assert.Equal("Docs", Saved("/Config/Key"));
+            Assert.Equal("Docs & Notes", Saved("/Config/Key"));
             Assert.Equal("https://www.example.com/docs?a=1&b=2", Saved("/Config/Url"));
             Assert.Equal("640", Saved("/Config/Window/@Width"));
             Assert.Equal("480", Saved("/Config/Window/@Height"));
@@ -158,6 +164,12 @@ namespace QCManager.Tests
                 Assert.Equal("800", Find<TextBox>(d, "WidthTextBox").Text);
                 Assert.Equal("600", Find<TextBox>(d, "HeightTextBox").Text);
                 Assert.True(Find<CheckBox>(d, "TopMostCheckBox").Checked);
+
+                // The first link has no width: the default stays rather than the last link's.
+                Find<TextBox>(d, "AppCodeTextBox").Text = "shop";
+                Click(d, "UpdateButton");
+                Assert.Equal("100", Find<TextBox>(d, "WidthTextBox").Text);
+                Assert.Equal("700", Find<TextBox>(d, "HeightTextBox").Text);
                 Click(d, "AbortButton");
             });
         }
