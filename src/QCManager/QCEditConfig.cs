@@ -48,11 +48,8 @@ namespace QCManager
             if (strIn.Length == 0) return hash;
             for (i = 0; i < strIn.Length; i++)
             {
-                chr = (int)strIn[i];
+                chr = strIn[i];
                 hash = (hash << 5) - hash + chr;
-                // An OR with zero leaves the int unchanged in C#, so the result is already a
-                // 32-bit value without this line.
-                hash = hash | 0;
             }
             return hash;
         }
