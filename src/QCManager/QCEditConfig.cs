@@ -91,9 +91,7 @@ namespace QCManager
                             foreach (XmlNode xNode in xNodes)
                             {
                                 // A missing attribute reads as empty.
-                                string strType = xNode.Attributes["Type"]?.Value;
-                                string strUrlPart = xNode.Attributes["Link"]?.Value ?? "";
-                                strLinkUrl = strUrlPart.Trim();
+                                strLinkUrl = (xNode.Attributes["Link"]?.Value ?? "").Trim();
                                 strKey = xNode.Attributes["Key"]?.Value;
                                 // Items with an empty link add nothing to either list. This keeps
                                 // ChosenKeyComboBox and ChosenUrlComboBox index-aligned, so index
@@ -147,9 +145,8 @@ namespace QCManager
                         ChosenUrlComboBox.SelectedIndex = 0;
                 }
             }
-            catch (SystemException se)
+            catch (SystemException)
             {
-                string strm = se.Message;
             }
         }
 
